@@ -1,0 +1,90 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms.Design;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace CustomToolStripRendererControls
+{
+    interface IThemed
+    {
+        bool IsRendered { get; set; }
+    }
+
+    [DesignerAttribute(typeof(ThemedTabControlDesigner))]
+    public class ThemedTabControl : TabControl, IThemed
+    {
+        private const int WM_PAINT = 0x000F;
+
+        private bool isRendered = true;
+        public bool IsRendered
+        {
+            get { return isRendered; }
+            set { isRendered = value; }
+        }
+
+        public ThemedTabControl()
+            : base()
+        {
+            this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
+
+            ToolStripManager.RendererChanged += new EventHandler(ToolStripManager_RendererChanged);
+        }
+
+        void ToolStripManager_RendererChanged(object sender, EventArgs e)
+        {
+            this.Invalidate();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            switch (m.Msg)
+            {
+                case WM_PAINT:
+                    {
+                        if (IsRendered == true)
+                        {
+                            IntPtr dc = WinAPI.GetWindowDC(this.Handle);
+                            Graphics g = Graphics.FromHdc(dc);
+                            for (int i = 0; i < this.TabPages.Count; i++)
+                            {
+                                WinAPI.POINTAPI pt = new WinAPI.POINTAPI();
+                                WinAPI.GetCursorPos(ref pt);
+                                Point p = new Point(pt.x, pt.y);
+                                TabPage tabPage = this.TabPages[i];
+                                if (ToolStripManager.Renderer.GetType().BaseType == typeof(BaseRenderer))
+                                {
+                                    BaseRenderer CustomRenderer = (BaseRenderer)ToolStripManager.Renderer;
+                                    tabPage.ForeColor = CustomRenderer.Themed_Tab_ForeColor;
+                                    Rectangle spanned_rect = this.GetTabRect(i);
+                                    if (spanned_rect.Contains(this.PointToClient(p)))
+                                    {
+                                        if (this.HotTrack == true)
+                                        {
+                                            CustomRenderer.StealDrawTabControlTab(this, g, spanned_rect, State.hot, tabPage);
+                                        }
+                                        else
+                                        {
+                                            CustomRenderer.StealDrawTabControlTab(this, g, spanned_rect, State.normal, tabPage);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        CustomRenderer.StealDrawTabControlTab(this, g, spanned_rect, State.normal, tabPage);
+                                    }
+                                }
+                                else
+                                {
+                                    tabPage.ForeColor = Color.Black;
+                                }
+
+                            }
+                        }                    
+                    }
+                    break;
+            }
+        }
+    }
+}
