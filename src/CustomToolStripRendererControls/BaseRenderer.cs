@@ -5,18 +5,6 @@ namespace CustomToolStripRendererControls
 {
     public delegate void DrawControlEventHandler(object sender, Graphics g, Rectangle drawRect);
 
-    public enum Renderer
-    {
-        ColorDarkness,
-        ColorHalloween,
-        ColorIce,
-        CustomPicture,
-        Blood,
-        Professional,
-        System,
-        ColorBlood
-    }
-
     public enum State
     {
         hot,
