@@ -847,6 +847,8 @@ namespace CustomToolStripRendererControls
 
                 WinAPI.SetWindowLong(e.ToolStrip.Handle, -20, style | 0x80000);
                 WinAPI.SetLayeredWindowAttributes(e.ToolStrip.Handle, 0, mtransparency, 2);
+                Region clip = e.Graphics.Clip;
+                e.Graphics.SetClip(new Rectangle(Point.Empty, e.Item.Size));
                 DrawMenuDropDownItemBackground(e);
                 if (!e.Item.IsOnOverflow)
                 {
@@ -857,6 +859,7 @@ namespace CustomToolStripRendererControls
                 {
                     DrawMenuDropDownItemHighlight(e);
                 }
+                e.Graphics.Clip = clip;
             }
             else
             {
@@ -925,7 +928,10 @@ namespace CustomToolStripRendererControls
         }
         protected override void OnRenderGrip(ToolStripGripRenderEventArgs e)
         {
-            DrawGrip(e);
+            if (e.GripStyle == ToolStripGripStyle.Visible)
+            {
+                DrawGrip(e);
+            }
             base.OnRenderGrip(e);
         }
         protected override void OnRenderItemCheck(ToolStripItemImageRenderEventArgs e)
