@@ -102,12 +102,12 @@ namespace CustomToolStripRendererControls
 
         public BaseRenderer()
         {
-            cbBitmap = new Bitmap(typeof(BaseRenderer), "ComboArrow.bmp");
+            cbBitmap = new Bitmap(new Bitmap(typeof(BaseRenderer), "ComboArrow.bmp"));
             cbBitmap.MakeTransparent();
 
-            ofArrowHorizontal = new Bitmap(typeof(BaseRenderer), "OverflowArrowHorizontal.bmp");
+            ofArrowHorizontal = new Bitmap(new Bitmap(typeof(BaseRenderer), "OverflowArrowHorizontal.bmp"));
             ofArrowHorizontal.MakeTransparent();
-            ofArrowVertical = new Bitmap(typeof(BaseRenderer), "OverflowArrowVertical.bmp");
+            ofArrowVertical = new Bitmap(new Bitmap(typeof(BaseRenderer), "OverflowArrowVertical.bmp"));
             ofArrowVertical.MakeTransparent();
         }
 
@@ -682,9 +682,7 @@ namespace CustomToolStripRendererControls
 
             g.FillRectangle(lb, rect);
             g.DrawRectangle(new Pen(cbBColor), rect);
-            Bitmap bt = new Bitmap(typeof(BaseRenderer), "ComboArrow.bmp");
-            bt.MakeTransparent();
-            g.DrawImage(bt, rect);
+            g.DrawImage(cbBitmap, rect);
 
             lb.Dispose();
         }

@@ -16,6 +16,7 @@ namespace CustomToolStripRendererControls
     public class ThemedTabControl : TabControl, IThemed
     {
         private const int WM_PAINT = 0x000F;
+        private const int WM_MOUSELEAVE = 0x02A3;
 
         private bool isRendered = true;
         public bool IsRendered
@@ -82,6 +83,14 @@ namespace CustomToolStripRendererControls
 
                             }
                         }                    
+                    }
+                    break;
+                case WinAPI.WM_MOUSEMOVE:
+                case WM_MOUSELEAVE:
+                    //Mono does not repaint a hot-tracked tab control under the pointer as Windows does
+                    if (this.HotTrack)
+                    {
+                        this.Invalidate();
                     }
                     break;
             }

@@ -51,6 +51,15 @@ namespace CustomToolStripRendererControls
             }
             base.Dispose(disposing);
         } 
+
+        private static void InvalidateAll(Control control)
+        {
+            control.Invalidate();
+            foreach (Control child in control.Controls)
+            {
+                InvalidateAll(child);
+            }
+        }
         #endregion
 
         #region Properties
@@ -108,6 +117,12 @@ namespace CustomToolStripRendererControls
                 {
                     BaseRenderer rp = (BaseRenderer)ToolStripManager.Renderer;
                     rp.Menu_Transparency = transparency;
+                }
+
+                //Repaint the open forms, whose strips Mono does not repaint on a change of renderer as Windows does
+                foreach (Form form in Application.OpenForms)
+                {
+                    InvalidateAll(form);
                 }
             }
         }
