@@ -30,5 +30,73 @@ namespace CustomToolStripRendererControls.Tests
                 Assert.Equal(180, custom.CustomRendererData.Menu_Transparency);
             }
         }
+
+        [Fact]
+        public void Menu_Transparency_SetAfterTheScheme_ReachesTheRenderer()
+        {
+            CustomRenderer custom = new CustomRenderer();
+            custom.CustomRender = Renderer.ColorIce;
+            custom.Menu_Transparency = 120;
+
+            Assert.Equal(120, custom.CustomRendererData.Menu_Transparency);
+        }
+
+        [Fact]
+        public void CustomPicture_PaintsStripsAndPanelsWithTheImage()
+        {
+            Bitmap picture = new Bitmap(600, 100);
+            using (Graphics g = Graphics.FromImage(picture))
+            {
+                g.Clear(Color.Lime);
+            }
+            CustomRenderer custom = new CustomRenderer();
+            custom.CustomImage = picture;
+            custom.CustomRender = Renderer.CustomPicture;
+            ToolStripContainer container = new ToolStripContainer() { Dock = DockStyle.Fill };
+            ToolStrip strip = new ToolStrip(new ToolStripButton("Button"));
+            container.TopToolStripPanel.Controls.Add(strip);
+
+            using (Paint.Show(container))
+            {
+                Bitmap drawnStrip = Paint.Draw(strip);
+                Bitmap drawnPanel = Paint.Draw(container.TopToolStripPanel);
+
+                Assert.Equal("CustomPicture", ToolStripManager.Renderer.GetType().Name);
+                Assert.True(Paint.Near(Color.Lime, drawnStrip.GetPixel(strip.Width - 2, strip.Height - 2)));
+                Assert.True(Paint.Near(Color.Lime, drawnPanel.GetPixel(container.Width - 5, 5)));
+            }
+        }
+
+        [Fact]
+        public void CustomPicture_WithoutAnImage_FallsBackToColorDarkness()
+        {
+            CustomRenderer custom = new CustomRenderer();
+            custom.CustomRender = Renderer.CustomPicture;
+
+            Assert.Equal(Renderer.ColorDarkness, custom.CustomRender);
+            Assert.Equal("ColorDarkness", ToolStripManager.Renderer.GetType().Name);
+        }
+
+        [Theory]
+        [InlineData(Renderer.ColorDarkness, "Black", "Gray")]
+        [InlineData(Renderer.ColorHalloween, "Orange", "Black")]
+        [InlineData(Renderer.ColorIce, "LightBlue", null)]
+        [InlineData(Renderer.ColorBlood, "Red", "Black")]
+        [InlineData(Renderer.Blood, "#8B0000", "#8B0000")]
+        public void EachScheme_DrawsAStripInItsOwnColours(Renderer scheme, string left, string right)
+        {
+            BaseRenderer renderer = Paint.Scheme(scheme);
+            ToolStrip strip = new ToolStrip() { GripStyle = ToolStripGripStyle.Hidden };
+
+            using (Paint.Show(strip))
+            {
+                Bitmap drawn = Paint.Draw(strip);
+
+                // Blood is painted with its texture (a dark red placeholder); ColorIce ends in a shade of its own
+                Color expectedRight = right == null ? renderer.Universal_Color2 : ColorTranslator.FromHtml(right);
+                Assert.True(Paint.Near(ColorTranslator.FromHtml(left), drawn.GetPixel(3, strip.Height / 2)));
+                Assert.True(Paint.Near(expectedRight, drawn.GetPixel(strip.Width - 3, strip.Height / 2)));
+            }
+        }
     }
 }
