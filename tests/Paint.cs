@@ -37,6 +37,28 @@ namespace CustomToolStripRendererControls.Tests
             return bitmap;
         }
 
+        /// <summary>
+        /// What the control shows on the screen, after its pending paint
+        /// </summary>
+        public static Bitmap Screen(Control control, bool invalidate = true)
+        {
+            if (invalidate)
+            {
+                control.Invalidate();
+            }
+            for (int i = 0; i < 5; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Bitmap bitmap = new Bitmap(control.Width, control.Height);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, control.Size);
+            }
+            return bitmap;
+        }
+
         public static bool Near(Color expected, Color actual, int tolerance = 40)
         {
             return Math.Abs(expected.R - actual.R) + Math.Abs(expected.G - actual.G) + Math.Abs(expected.B - actual.B) <= tolerance;
