@@ -32,6 +32,26 @@ namespace CustomToolStripRendererControls.Tests
         }
 
         [Fact]
+        public void CustomRender_RepaintsStripsAlreadyShown()
+        {
+            CustomRenderer custom = new CustomRenderer();
+            custom.CustomRender = Renderer.ColorHalloween;
+            ToolStripContainer container = new ToolStripContainer() { Dock = DockStyle.Fill };
+            ToolStrip strip = new ToolStrip();
+            strip.Items.Add(new ToolStripButton("Button"));
+            container.TopToolStripPanel.Controls.Add(strip);
+
+            using (Paint.Show(container))
+            {
+                Paint.Screen(strip);
+                custom.CustomRender = Renderer.ColorIce;
+                Bitmap shown = Paint.Screen(strip, false);
+
+                Assert.True(Paint.Near(Color.LightBlue, shown.GetPixel(6, strip.Height - 3)));
+            }
+        }
+
+        [Fact]
         public void Menu_Transparency_SetAfterTheScheme_ReachesTheRenderer()
         {
             CustomRenderer custom = new CustomRenderer();
