@@ -134,6 +134,7 @@ namespace CustomToolStripRendererControls.Tests
             renderer.Universal_TextColor = Color.Red;
             renderer.Universal_DisabledTextColor = Color.Blue;
             renderer.MenuDropDown_HiglightBorderColor = Color.Lime;
+            renderer.MenuDropDown_ImageBackColor1 = Color.Magenta;
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem("File");
             ToolStripMenuItem sub = new ToolStripMenuItem("More");
@@ -157,6 +158,7 @@ namespace CustomToolStripRendererControls.Tests
                     Assert.True(Paint.Count(drawn, item.Bounds, Color.Red) > 5, item.Text);
                 }
                 Assert.True(Paint.Count(drawn, file.DropDownItems[3].Bounds, Color.Blue) > 5);
+                Assert.True(Paint.Count(drawn, file.DropDownItems[1].Bounds, Color.Magenta, 0) > 10);
                 Assert.True(Paint.Count(drawn, file.DropDownItems[2].Bounds, renderer.MenuDropDown_SeparatorColor, 0) > 20);
                 Assert.True(Paint.Count(drawn, sub.Bounds, Color.Lime, 0) > sub.Width);
                 Assert.Equal(0, Paint.Count(drawn, file.DropDownItems[0].Bounds, Color.Lime, 0));
