@@ -50,7 +50,6 @@ namespace Example
             file.DropDownItems.Add(new ToolStripMenuItem("Disabled") { Enabled = false });
             file.DropDownItems.Add(sub);
             menu.Items.Add(file);
-            menu.Items.Add(new ToolStripMenuItem("Edit"));
 
             ToolStripEnhancedComboBox schemes = new ToolStripEnhancedComboBox();
             schemes.Items.AddRange(Enum.GetNames(typeof(Renderer)));
