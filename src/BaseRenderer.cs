@@ -893,7 +893,10 @@ namespace CustomToolStripRendererControls
         }
         protected override void OnRenderOverflowButtonBackground(ToolStripItemRenderEventArgs e)
         {
+            Region clip = e.Graphics.Clip;
+            e.Graphics.SetClip(new Rectangle(Point.Empty, e.Item.Size));
             DrawOverflow(e);
+            e.Graphics.Clip = clip;
         }
         protected override void OnRenderSplitButtonBackground(ToolStripItemRenderEventArgs e)
         {

@@ -88,6 +88,8 @@ namespace CustomToolStripRendererControls.Tests
                 Assert.True(Paint.Count(drawn, overflow, Color.Lime) > overflow.Width * overflow.Height / 2);
                 Assert.True(Paint.Count(drawn, overflow, Color.Black) > 3);
                 Assert.Equal(0, Paint.Count(drawn, overflow, Color.White));
+                Bitmap shown = Paint.Screen(strip);
+                Assert.Equal(Paint.Count(shown, overflow, Color.Lime), Paint.Count(shown, new Rectangle(Point.Empty, strip.Size), Color.Lime));
             }
         }
 
