@@ -29,6 +29,10 @@ namespace CustomToolStripRendererControls.Tests
                 Assert.Equal(Color.FromName(colour), custom.CustomRendererData.Universal_Color1);
                 Assert.Equal(180, custom.CustomRendererData.Menu_Transparency);
             }
+            else
+            {
+                Assert.Null(custom.CustomRendererData);
+            }
         }
 
         [Fact]

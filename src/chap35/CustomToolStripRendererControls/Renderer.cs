@@ -179,7 +179,7 @@ namespace CustomToolStripRendererControls
         {
             get
             {
-                return (BaseRenderer)ToolStripManager.Renderer;
+                return ToolStripManager.Renderer as BaseRenderer;
             }
         } 
         #endregion
