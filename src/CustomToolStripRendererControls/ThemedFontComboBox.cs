@@ -33,7 +33,7 @@ namespace CustomToolStripRendererControls
                 // drawn and the text of the item.
                 FontFamily currentItem = (FontFamily)this.Items[e.Index];
                 Font f;
-                if (currentItem.IsStyleAvailable(FontStyle.Regular))
+                if (currentItem.IsStyleAvailable(FontStyle.Italic))
                 {
                     f = new Font(currentItem, 12f, FontStyle.Italic, GraphicsUnit.Pixel);
                     e.Graphics.DrawString(currentItem.GetName(0), f, new SolidBrush(Color.Black), e.Bounds);
