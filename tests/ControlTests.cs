@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -123,6 +125,29 @@ namespace CustomToolStripRendererControls.Tests
 
                     Assert.True(rendered ? found > lime : found == lime, control.GetType().Name + " " + found);
                 }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference[] ShowAndClose()
+        {
+            Control[] controls = { new ThemedComboBox(), new ThemedCheckBox(), new ThemedRadioButton(), new ThemedProgressBar(), new ThemedTabControl() };
+            Form form = Paint.Show(controls);
+            form.Close();
+            return Array.ConvertAll(controls, control => new WeakReference(control));
+        }
+
+        [Fact]
+        public void ClosingAForm_LetsItsThemedControlsGo()
+        {
+            WeakReference[] closed = ShowAndClose();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+
+            foreach (WeakReference control in closed)
+            {
+                Assert.False(control.IsAlive, control.Target + " is still alive");
             }
         }
     }

@@ -27,6 +27,15 @@ namespace CustomToolStripRendererControls
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ToolStripManager.RendererChanged -= new EventHandler(ToolStripManager_RendererChanged);
+            }
+            base.Dispose(disposing);
+        }
+
         public bool IsRendered
         {
             get

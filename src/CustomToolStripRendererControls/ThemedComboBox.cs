@@ -31,6 +31,15 @@ namespace CustomToolStripRendererControls
             this.Invalidate();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ToolStripManager.RendererChanged -= new EventHandler(ToolStripManager_RendererChanged);
+            }
+            base.Dispose(disposing);
+        }
+
         void EnhancedComboBox_DropDownClosed(object sender, EventArgs e)
         {
             if (this.Enabled)
@@ -176,6 +185,7 @@ namespace CustomToolStripRendererControls
                         {
                             WinAPI.SendMessage(Handle, 0x318, 0, 0); //0x318 = WM_PRINTCLIENT
                         }
+                        g.Dispose();
                     }
                 }
             }

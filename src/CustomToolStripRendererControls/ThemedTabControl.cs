@@ -38,6 +38,15 @@ namespace CustomToolStripRendererControls
             this.Invalidate();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ToolStripManager.RendererChanged -= new EventHandler(ToolStripManager_RendererChanged);
+            }
+            base.Dispose(disposing);
+        }
+
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
@@ -82,6 +91,8 @@ namespace CustomToolStripRendererControls
                                 }
 
                             }
+                            g.Dispose();
+                            WinAPI.ReleaseDC(this.Handle, dc);
                         }                    
                     }
                     break;

@@ -25,11 +25,12 @@ typedef struct WindowLong
 
 /* libgdiplus: a Graphics that draws on an X drawable */
 extern int GdipCreateFromXDrawable_linux(Drawable d, Display *dpy, void **graphics);
+extern int GdipDeleteGraphics(void *graphics);
 
 static Display *display;
 static WindowLong *windowLongs;
 
-/* Our own synchronous connection, so that what is drawn reaches the screen without a release. */
+/* Our own synchronous connection, so that what is drawn reaches the screen at once. */
 static Display *OpenDisplay(void)
 {
     if (display == NULL)
@@ -81,6 +82,12 @@ void *GetWindowDC(void *hwnd)
     if (d == NULL || GdipCreateFromXDrawable_linux((Drawable)(uintptr_t)hwnd, d, &graphics) != 0)
         return NULL;
     return graphics;
+}
+
+/* Frees the graphics that GetWindowDC handed out: 1 when it is released. */
+intptr_t ReleaseDC(void *hwnd, void *hdc)
+{
+    return hdc != NULL && GdipDeleteGraphics(hdc) == 0;
 }
 
 int GetWindowLongA(void *hwnd, int nIndex)

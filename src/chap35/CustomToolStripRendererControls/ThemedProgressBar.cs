@@ -15,7 +15,7 @@ namespace CustomToolStripRendererControls
         {
             this.Value = 100;
             DrawProgressBar += new DrawControlEventHandler(EnhancedProgressBar_DrawProgressBar);
-            ToolStripManager.RendererChanged += delegate(object sender, EventArgs e) { Invalidate(); };
+            ToolStripManager.RendererChanged += new EventHandler(ToolStripManager_RendererChanged);
         }
 
         #endregion
@@ -33,9 +33,23 @@ namespace CustomToolStripRendererControls
                 rp.StealDrawProgressBar(this, g, drawRect);
             }
         }
+
+        void ToolStripManager_RendererChanged(object sender, EventArgs e)
+        {
+            Invalidate();
+        }
         #endregion
 
         #region Overrides
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ToolStripManager.RendererChanged -= new EventHandler(ToolStripManager_RendererChanged);
+            }
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// This is were we capture the WndProc call to invoke the redrawing of the progressbar
         /// </summary>

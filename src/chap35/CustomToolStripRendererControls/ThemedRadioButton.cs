@@ -38,5 +38,14 @@ namespace CustomToolStripRendererControls
                 this.ForeColor = Color.Black;
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ToolStripManager.RendererChanged -= new EventHandler(ToolStripManager_RendererChanged);
+            }
+            base.Dispose(disposing);
+        }
     }
 }
