@@ -841,10 +841,10 @@ namespace CustomToolStripRendererControls
         {
             if (e.Item.IsOnDropDown)
             {
-                int style = WinAPI.GetWindowLong(e.ToolStrip.Handle, -20);
+                int style = WinAPI.GetWindowLong(e.ToolStrip.Handle, WinAPI.GWL_EXSTYLE);
 
-                WinAPI.SetWindowLong(e.ToolStrip.Handle, -20, style | 0x80000);
-                WinAPI.SetLayeredWindowAttributes(e.ToolStrip.Handle, 0, mtransparency, 2);
+                WinAPI.SetWindowLong(e.ToolStrip.Handle, WinAPI.GWL_EXSTYLE, style | WinAPI.WS_EX_LAYERED);
+                WinAPI.SetLayeredWindowAttributes(e.ToolStrip.Handle, 0, mtransparency, WinAPI.LWA_ALPHA);
                 Region clip = e.Graphics.Clip;
                 e.Graphics.SetClip(new Rectangle(Point.Empty, e.Item.Size));
                 DrawMenuDropDownItemBackground(e);

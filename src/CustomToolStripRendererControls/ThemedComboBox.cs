@@ -164,7 +164,7 @@ namespace CustomToolStripRendererControls
             base.WndProc(ref m);
             if (DropDownStyle != ComboBoxStyle.Simple)
             {
-                if (m.Msg == 0xf) //0xf = WM_PAINT
+                if (m.Msg == WinAPI.WM_PAINT)
                 {
                     if (isRendered && ToolStripManager.Renderer.GetType() != typeof(ToolStripSystemRenderer) && ToolStripManager.Renderer.GetType() != typeof(ToolStripProfessionalRenderer))
                     {
@@ -183,7 +183,7 @@ namespace CustomToolStripRendererControls
                         OnDrawComboBorder(this, g, Misc.ConvRectangle(g.ClipBounds));
                         if (!DesignMode)
                         {
-                            WinAPI.SendMessage(Handle, 0x318, 0, 0); //0x318 = WM_PRINTCLIENT
+                            WinAPI.SendMessage(Handle, WinAPI.WM_PRINTCLIENT, 0, 0);
                         }
                         g.Dispose();
                     }

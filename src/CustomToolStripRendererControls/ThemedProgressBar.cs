@@ -61,7 +61,7 @@ namespace CustomToolStripRendererControls
             switch (m.Msg)
             {
                 //WM_PAINT - This is were the painting actually takes place
-                case 0x000F:
+                case WinAPI.WM_PAINT:
                     break;
                 default:
                     return;

@@ -50,7 +50,7 @@ namespace CustomToolStripRendererControls
 
             switch (m.Msg)
             {
-                case 0x0202: break;
+                case WinAPI.WM_LBUTTONUP: break;
                 default:
                     return;
             }
