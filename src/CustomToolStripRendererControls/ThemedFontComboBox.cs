@@ -8,9 +8,9 @@ namespace CustomToolStripRendererControls
     {
         public ThemedFontComboBox()
         {
-            foreach (FontFamily fonts in FontFamily.Families)
+            foreach (FontFamily family in FontFamily.Families)
             {
-                this.Items.Add(fonts);
+                this.Items.Add(family);
             }
 
             this.SelectedItem = FontFamily.Families[0];

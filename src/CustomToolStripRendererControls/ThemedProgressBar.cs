@@ -91,7 +91,7 @@ namespace CustomToolStripRendererControls
 
         #region Property Declarations
         bool isRendered = true;
-        Orientation or;
+        Orientation orientation;
         #endregion
 
         #region Properties
@@ -111,11 +111,11 @@ namespace CustomToolStripRendererControls
         {
             get
             {
-                return or;
+                return orientation;
             }
             set
             {
-                or = value;
+                orientation = value;
             }
         }
         #endregion

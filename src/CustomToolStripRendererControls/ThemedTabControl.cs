@@ -66,23 +66,23 @@ namespace CustomToolStripRendererControls
                                 TabPage tabPage = this.TabPages[i];
                                 if (ToolStripManager.Renderer.GetType().BaseType == typeof(BaseRenderer))
                                 {
-                                    BaseRenderer CustomRenderer = (BaseRenderer)ToolStripManager.Renderer;
-                                    tabPage.ForeColor = CustomRenderer.Themed_Tab_ForeColor;
+                                    BaseRenderer renderer = (BaseRenderer)ToolStripManager.Renderer;
+                                    tabPage.ForeColor = renderer.Themed_Tab_ForeColor;
                                     Rectangle spanned_rect = this.GetTabRect(i);
                                     if (spanned_rect.Contains(this.PointToClient(p)))
                                     {
                                         if (this.HotTrack == true)
                                         {
-                                            CustomRenderer.StealDrawTabControlTab(this, g, spanned_rect, State.hot, tabPage);
+                                            renderer.StealDrawTabControlTab(this, g, spanned_rect, State.hot, tabPage);
                                         }
                                         else
                                         {
-                                            CustomRenderer.StealDrawTabControlTab(this, g, spanned_rect, State.normal, tabPage);
+                                            renderer.StealDrawTabControlTab(this, g, spanned_rect, State.normal, tabPage);
                                         }
                                     }
                                     else
                                     {
-                                        CustomRenderer.StealDrawTabControlTab(this, g, spanned_rect, State.normal, tabPage);
+                                        renderer.StealDrawTabControlTab(this, g, spanned_rect, State.normal, tabPage);
                                     }
                                 }
                                 else
