@@ -59,7 +59,7 @@ namespace CustomToolStripRendererControls
 
         public static RectangleF ConvRectangle(Rectangle rect)
         {
-            return new RectangleF((float)rect.X, (float)rect.Y, (float)rect.Width, (float)rect.Height);
+            return new RectangleF(rect.X, rect.Y, rect.Width, rect.Height);
         }
     }
 }
