@@ -39,6 +39,28 @@ namespace CustomToolStripRendererControls.Tests
             }
         }
 
+        [Fact]
+        public void ProgressBar_FillsAndCountsThePercentFromItsMinimum()
+        {
+            LimeScheme();
+            ThemedProgressBar offset = new ThemedProgressBar() { Size = new Size(200, 24), Minimum = 100, Maximum = 300, Value = 200 };
+            ThemedProgressBar plain = new ThemedProgressBar() { Size = new Size(200, 24), Location = new Point(0, 40), Value = 50 };
+
+            using (Paint.Show(offset, plain))
+            {
+                Bitmap expected = Paint.Screen(plain);
+                Bitmap shown = Paint.Screen(offset);
+
+                for (int x = 0; x < 200; x++)
+                {
+                    for (int y = 0; y < 24; y++)
+                    {
+                        Assert.Equal(expected.GetPixel(x, y), shown.GetPixel(x, y));
+                    }
+                }
+            }
+        }
+
         [Theory]
         [InlineData(Orientation.Horizontal, RightToLeft.No, 10, 12, 190, 12)]
         [InlineData(Orientation.Horizontal, RightToLeft.Yes, 190, 12, 10, 12)]

@@ -586,22 +586,22 @@ namespace CustomToolStripRendererControls
             {
                 if (vertical)
                 {
-                    targetRect = new Rectangle(3, 2, drawRect.Width - 4, (drawRect.Height * tb.Value) / (tb.Maximum - tb.Minimum));
+                    targetRect = new Rectangle(3, 2, drawRect.Width - 4, (drawRect.Height * (tb.Value - tb.Minimum)) / (tb.Maximum - tb.Minimum));
                 }
                 else
                 {
-                    targetRect = new Rectangle(tb.Bounds.Width - (drawRect.Width * tb.Value) / (tb.Maximum - tb.Minimum), 2, (drawRect.Width * tb.Value) / (tb.Maximum - tb.Minimum) - 3, drawRect.Height - 4);
+                    targetRect = new Rectangle(tb.Bounds.Width - (drawRect.Width * (tb.Value - tb.Minimum)) / (tb.Maximum - tb.Minimum), 2, (drawRect.Width * (tb.Value - tb.Minimum)) / (tb.Maximum - tb.Minimum) - 3, drawRect.Height - 4);
                 }
             }
             else
             {
                 if (vertical)
                 {
-                    targetRect = new Rectangle(3, drawRect.Height - (drawRect.Height * tb.Value) / (tb.Maximum - tb.Minimum), drawRect.Width - 5, (drawRect.Height * tb.Value) / (tb.Maximum - tb.Minimum) - 1);
+                    targetRect = new Rectangle(3, drawRect.Height - (drawRect.Height * (tb.Value - tb.Minimum)) / (tb.Maximum - tb.Minimum), drawRect.Width - 5, (drawRect.Height * (tb.Value - tb.Minimum)) / (tb.Maximum - tb.Minimum) - 1);
                 }
                 else
                 {
-                    targetRect = new Rectangle(2, 2, (drawRect.Width * tb.Value) / (tb.Maximum - tb.Minimum), drawRect.Height - 4);
+                    targetRect = new Rectangle(2, 2, (drawRect.Width * (tb.Value - tb.Minimum)) / (tb.Maximum - tb.Minimum), drawRect.Height - 4);
                 }
             }
 
@@ -620,26 +620,27 @@ namespace CustomToolStripRendererControls
             if (pbShowPercent)
             {
                 StringFormat sf = new StringFormat();
+                int percent = (tb.Value - tb.Minimum) * 100 / (tb.Maximum - tb.Minimum);
                 switch (pbTextEffect)
                 {
                     case MenuHighlightImageEffect.none:
-                        g.DrawString(tb.Value.ToString() + "%", tb.Font, new SolidBrush(pbTextColor), new Rectangle(drawRect.Width / 2 - 2, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
+                        g.DrawString(percent.ToString() + "%", tb.Font, new SolidBrush(pbTextColor), new Rectangle(drawRect.Width / 2 - 2, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
                         break;
                     case MenuHighlightImageEffect.shadowdownleft:
-                        ControlPaint.DrawStringDisabled(g, tb.Value.ToString() + "%", tb.Font, Color.Black, new Rectangle(drawRect.Width / 2 - 2 - 1, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
-                        g.DrawString(tb.Value.ToString() + "%", tb.Font, new SolidBrush(pbTextColor), new Rectangle(drawRect.Width / 2 - 2, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
+                        ControlPaint.DrawStringDisabled(g, percent.ToString() + "%", tb.Font, Color.Black, new Rectangle(drawRect.Width / 2 - 2 - 1, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
+                        g.DrawString(percent.ToString() + "%", tb.Font, new SolidBrush(pbTextColor), new Rectangle(drawRect.Width / 2 - 2, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
                         break;
                     case MenuHighlightImageEffect.shadowdownright:
-                        ControlPaint.DrawStringDisabled(g, tb.Value.ToString() + "%", tb.Font, Color.Black, new Rectangle(drawRect.Width / 2 - 2 + 1, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
-                        g.DrawString(tb.Value.ToString() + "%", tb.Font, new SolidBrush(pbTextColor), new Rectangle(drawRect.Width / 2 - 2, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
+                        ControlPaint.DrawStringDisabled(g, percent.ToString() + "%", tb.Font, Color.Black, new Rectangle(drawRect.Width / 2 - 2 + 1, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
+                        g.DrawString(percent.ToString() + "%", tb.Font, new SolidBrush(pbTextColor), new Rectangle(drawRect.Width / 2 - 2, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
                         break;
                     case MenuHighlightImageEffect.shadowupleft:
-                        ControlPaint.DrawStringDisabled(g, tb.Value.ToString() + "%", tb.Font, Color.Black, new Rectangle(drawRect.Width / 2 - 2 - 1, drawRect.Height / 5 - 1, drawRect.Width / 2, drawRect.Height), sf);
-                        g.DrawString(tb.Value.ToString() + "%", tb.Font, new SolidBrush(pbTextColor), new Rectangle(drawRect.Width / 2 - 2, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
+                        ControlPaint.DrawStringDisabled(g, percent.ToString() + "%", tb.Font, Color.Black, new Rectangle(drawRect.Width / 2 - 2 - 1, drawRect.Height / 5 - 1, drawRect.Width / 2, drawRect.Height), sf);
+                        g.DrawString(percent.ToString() + "%", tb.Font, new SolidBrush(pbTextColor), new Rectangle(drawRect.Width / 2 - 2, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
                         break;
                     case MenuHighlightImageEffect.shadowupright:
-                        ControlPaint.DrawStringDisabled(g, tb.Value.ToString() + "%", tb.Font, Color.Black, new Rectangle(drawRect.Width / 2 - 2 + 1, drawRect.Height / 5 - 1, drawRect.Width / 2, drawRect.Height), sf);
-                        g.DrawString(tb.Value.ToString() + "%", tb.Font, new SolidBrush(pbTextColor), new Rectangle(drawRect.Width / 2 - 2, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
+                        ControlPaint.DrawStringDisabled(g, percent.ToString() + "%", tb.Font, Color.Black, new Rectangle(drawRect.Width / 2 - 2 + 1, drawRect.Height / 5 - 1, drawRect.Width / 2, drawRect.Height), sf);
+                        g.DrawString(percent.ToString() + "%", tb.Font, new SolidBrush(pbTextColor), new Rectangle(drawRect.Width / 2 - 2, drawRect.Height / 5, drawRect.Width / 2, drawRect.Height), sf);
                         break;
                 }
             }
