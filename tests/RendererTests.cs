@@ -122,5 +122,19 @@ namespace CustomToolStripRendererControls.Tests
                 Assert.True(Paint.Near(expectedRight, drawn.GetPixel(strip.Width - 3, strip.Height / 2)));
             }
         }
+
+        [Fact]
+        public void Blood_PaintsAVerticalStripTallerThanItsTextureToTheEnd()
+        {
+            Paint.Scheme(Renderer.Blood);
+            ToolStrip strip = new ToolStrip() { Dock = DockStyle.None, AutoSize = false, LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow, GripStyle = ToolStripGripStyle.Hidden, Size = new Size(30, 700) };
+
+            using (Paint.Show(strip))
+            {
+                Bitmap drawn = Paint.Draw(strip);
+
+                Assert.True(Paint.Near(ColorTranslator.FromHtml("#8B0000"), drawn.GetPixel(15, 695)));
+            }
+        }
     }
 }

@@ -113,7 +113,7 @@ namespace CustomToolStripRendererControls
             }
             else
             {
-                e.Graphics.DrawImage(img, 0, 0, (img.Width < e.AffectedBounds.Width) ? img.Width : e.AffectedBounds.Width, (img.Height < e.AffectedBounds.Height) ? img.Height : e.AffectedBounds.Height);
+                e.Graphics.DrawImage(img, 0, 0, (img.Width < e.AffectedBounds.Width) ? img.Width : e.AffectedBounds.Width, (img.Height < e.AffectedBounds.Height) ? e.AffectedBounds.Height : img.Height);
             }
 
             //This overflow is an issue with the XP theme, when used with the 3d elements
