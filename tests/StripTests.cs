@@ -113,6 +113,9 @@ namespace CustomToolStripRendererControls.Tests
                 Bitmap imageSelected = Paint.Draw(strip);
                 split.Select();
                 Bitmap splitSelected = Paint.Draw(strip);
+                renderer.MenuDropDown_HighlightImageEffect = MenuHighlightImageEffect.shadowupright;
+                image.Select();
+                Bitmap imageShadowUp = Paint.Draw(strip);
 
                 Assert.True(Paint.Count(plain, enabled.Bounds, Color.Red) > 5);
                 Assert.Equal(0, Paint.Count(plain, enabled.Bounds, Color.Blue));
@@ -120,6 +123,10 @@ namespace CustomToolStripRendererControls.Tests
                 // the image moves one pixel to the left, over a shadow, while its item is highlighted
                 Assert.False(Paint.Near(Color.Red, plain.GetPixel(image.Bounds.X + 4, image.Bounds.Y + 8)));
                 Assert.True(Paint.Near(Color.Red, imageSelected.GetPixel(image.Bounds.X + 4, image.Bounds.Y + 8)));
+                // the shadow of an up effect shows above the image, that of a down effect does not
+                Point above = new Point(image.Bounds.X + 10, image.Bounds.Y + 2);
+                Assert.Equal(plain.GetPixel(above.X, above.Y), imageSelected.GetPixel(above.X, above.Y));
+                Assert.NotEqual(plain.GetPixel(above.X, above.Y), imageShadowUp.GetPixel(above.X, above.Y));
                 // a selected button gets a black border
                 Assert.Equal(0, Paint.Count(plain, new Rectangle(split.Bounds.X, split.Bounds.Y, split.Width, 1), Color.Black, 10));
                 Assert.True(Paint.Count(splitSelected, new Rectangle(split.Bounds.X, split.Bounds.Y, split.Width, 1), Color.Black, 10) > split.Width / 2);

@@ -411,11 +411,11 @@ namespace CustomToolStripRendererControls
                         e.Graphics.DrawImage(e.Image, 5, 3);
                         break;
                     case MenuHighlightImageEffect.shadowupleft:
-                        ControlPaint.DrawImageDisabled(e.Graphics, e.Image, 5, 5, System.Drawing.Color.Transparent);
+                        ControlPaint.DrawImageDisabled(e.Graphics, e.Image, 5, 1, System.Drawing.Color.Transparent);
                         e.Graphics.DrawImage(e.Image, 4, 3);
                         break;
                     case MenuHighlightImageEffect.shadowupright:
-                        ControlPaint.DrawImageDisabled(e.Graphics, e.Image, 3, 3, System.Drawing.Color.Transparent);
+                        ControlPaint.DrawImageDisabled(e.Graphics, e.Image, 3, 1, System.Drawing.Color.Transparent);
                         e.Graphics.DrawImage(e.Image, 4, 3);
                         break;
                     case MenuHighlightImageEffect.shadowdownleft:
