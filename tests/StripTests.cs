@@ -88,6 +88,11 @@ namespace CustomToolStripRendererControls.Tests
                 Assert.True(Paint.Count(drawn, overflow, Color.Lime) > overflow.Width * overflow.Height / 2);
                 Assert.True(Paint.Count(drawn, overflow, Color.Black) > 3);
                 Assert.Equal(0, Paint.Count(drawn, overflow, Color.White));
+                // the arrow keeps its own height at the bottom of the button
+                Bitmap arrow = new Bitmap(typeof(BaseRenderer), "OverflowArrowVertical.bmp");
+                int[] arrowRows = Enumerable.Range(0, arrow.Height).Where(y => Paint.Count(arrow, new Rectangle(0, y, arrow.Width, 1), Color.Black) > 0).ToArray();
+                int[] drawnRows = Enumerable.Range(0, overflow.Height).Where(y => Paint.Count(drawn, new Rectangle(overflow.X, overflow.Y + y, overflow.Width, 1), Color.Black) > 0).ToArray();
+                Assert.All(drawnRows, y => Assert.InRange(y, arrowRows.First() + overflow.Height - arrow.Height, arrowRows.Last() + overflow.Height - arrow.Height));
                 Bitmap shown = Paint.Screen(strip);
                 Assert.Equal(Paint.Count(shown, overflow, Color.Lime), Paint.Count(shown, new Rectangle(Point.Empty, strip.Size), Color.Lime));
             }

@@ -554,7 +554,7 @@ namespace CustomToolStripRendererControls
 
             if (e.ToolStrip.OverflowButton.Width < e.ToolStrip.OverflowButton.Height)
             {
-                e.Graphics.DrawImage(ofArrowVertical, new Rectangle(0, e.ToolStrip.OverflowButton.Height - ofArrowVertical.Height, e.ToolStrip.OverflowButton.Bounds.Width, e.ToolStrip.OverflowButton.Bounds.Height));
+                e.Graphics.DrawImage(ofArrowVertical, new Rectangle(0, e.ToolStrip.OverflowButton.Height - ofArrowVertical.Height, e.ToolStrip.OverflowButton.Bounds.Width, ofArrowVertical.Height));
             }
             else
             {
