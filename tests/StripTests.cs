@@ -68,6 +68,23 @@ namespace CustomToolStripRendererControls.Tests
         }
 
         [Fact]
+        public void Grip_OnAVerticalStrip_IsDrawnAcrossIt()
+        {
+            BaseRenderer renderer = Paint.Scheme(Renderer.ColorIce);
+            renderer.GripHandle_HandleType = ToolStripGripHandleType.line;
+            renderer.GripHandle_Color1 = Color.Red;
+            renderer.GripHandle_Color2 = Color.Red;
+            ToolStrip strip = new ToolStrip() { Dock = DockStyle.Left, LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow };
+
+            using (Paint.Show(strip))
+            {
+                Bitmap drawn = Paint.Draw(strip);
+
+                Assert.True(Paint.Count(drawn, new Rectangle(0, 0, strip.Width, 4), Color.Red) > strip.Width / 2);
+            }
+        }
+
+        [Fact]
         public void OverflowButton_IsFilledInTheSchemeWithATransparentArrow()
         {
             BaseRenderer renderer = Paint.Scheme(Renderer.ColorIce);

@@ -440,7 +440,7 @@ namespace CustomToolStripRendererControls
 
         public virtual void DrawGrip(ToolStripGripRenderEventArgs e)
         {
-            Rectangle rect = new Rectangle(0, 1, e.GripBounds.Width, e.GripBounds.Height - 3);
+            Rectangle rect = new Rectangle(0, 1, e.GripBounds.Width, System.Math.Max(e.GripBounds.Height - 3, 1));
             LinearGradientBrush lb = new LinearGradientBrush(rect, gColor1, gColor2, gAngle);
 
 
