@@ -56,6 +56,11 @@ namespace CustomToolStripRendererControls.Tests
                 Assert.True(Paint.Count(shown, Button(combo), Color.Lime) > 100);
                 Assert.True(Paint.Count(shown, Button(combo), Color.Red) > 10);
                 Assert.True(Paint.Near(Color.Blue, shown.GetPixel(combo.Width / 2, 0)));
+                // back to the default arrow, which is drawn with a transparent background too
+                renderer.Themed_ComboBox_ArrowBitmap = null;
+                shown = Paint.Screen(combo);
+                Assert.True(Paint.Count(shown, Button(combo), Color.Black) > 5);
+                Assert.Equal(0, Paint.Count(shown, Button(combo), Color.Magenta));
             }
         }
 

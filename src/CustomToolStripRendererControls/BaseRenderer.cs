@@ -102,13 +102,19 @@ namespace CustomToolStripRendererControls
 
         public BaseRenderer()
         {
-            cbBitmap = new Bitmap(new Bitmap(typeof(BaseRenderer), "ComboArrow.bmp"));
+            Bitmap resource = new Bitmap(typeof(BaseRenderer), "ComboArrow.bmp");
+            cbBitmap = new Bitmap(resource);
             cbBitmap.MakeTransparent();
+            resource.Dispose();
 
-            ofArrowHorizontal = new Bitmap(new Bitmap(typeof(BaseRenderer), "OverflowArrowHorizontal.bmp"));
+            resource = new Bitmap(typeof(BaseRenderer), "OverflowArrowHorizontal.bmp");
+            ofArrowHorizontal = new Bitmap(resource);
             ofArrowHorizontal.MakeTransparent();
-            ofArrowVertical = new Bitmap(new Bitmap(typeof(BaseRenderer), "OverflowArrowVertical.bmp"));
+            resource.Dispose();
+            resource = new Bitmap(typeof(BaseRenderer), "OverflowArrowVertical.bmp");
+            ofArrowVertical = new Bitmap(resource);
             ofArrowVertical.MakeTransparent();
+            resource.Dispose();
         }
 
         protected override void Initialize(ToolStrip toolStrip)
@@ -778,7 +784,10 @@ namespace CustomToolStripRendererControls
                 }
                 else
                 {
-                    cbBitmap = new Bitmap(typeof(BaseRenderer), "ComboArrow.bmp");
+                    Bitmap resource = new Bitmap(typeof(BaseRenderer), "ComboArrow.bmp");
+                    cbBitmap = new Bitmap(resource);
+                    cbBitmap.MakeTransparent();
+                    resource.Dispose();
                 }
             }
         }
