@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -104,6 +105,8 @@ namespace CustomToolStripRendererControls.Tests
             combo.SelectedIndex = red;
 
             Assert.True(combo.Items.Count > 100);
+            string[] names = combo.Items.Cast<Color>().Select(colour => colour.Name).ToArray();
+            Assert.Equal(names.Distinct().OrderBy(name => name, StringComparer.Ordinal), names);
             Assert.True(Paint.Near(Color.Red, drawn.GetPixel(12, 10), 0));
             Assert.Equal(Color.Red, (Color)combo.SelectedItem);
         }

@@ -11,7 +11,6 @@ namespace CustomToolStripRendererControls
             : base()
         {
 			this.Items.AddRange(new object[] {
-                    Color.Aqua,
                     Color.AliceBlue,
                     Color.AntiqueWhite,
                     Color.Aqua,
