@@ -234,10 +234,12 @@ namespace CustomToolStripRendererControls
 
 
             LinearGradientBrush lb = new LinearGradientBrush(rect, mddHColor1, mddHColor2, mddColorAngle);
+            Pen pen = new Pen(mddHBorderColor);
             e.Graphics.FillRectangle(lb, rect);
-            e.Graphics.DrawRectangle(new Pen(mddHBorderColor), rect);
+            e.Graphics.DrawRectangle(pen, rect);
 
             lb.Dispose();
+            pen.Dispose();
         }
 
         public virtual void DrawMenuBarItemHighlight(ToolStripItemRenderEventArgs e, MenuDropDownDirection md)
@@ -280,13 +282,15 @@ namespace CustomToolStripRendererControls
                     e.Graphics.FillRectangle(lbSh, rectSh);
                 }
 
+                Pen pen = new Pen(mBorderColor);
                 e.Graphics.FillRectangle(lb, rect);
-                e.Graphics.DrawRectangle(new Pen(mBorderColor), rect);
+                e.Graphics.DrawRectangle(pen, rect);
 
 
 
                 lb.Dispose();
                 lbSh.Dispose();
+                pen.Dispose();
             }
             else if (bottom)
             {
@@ -303,12 +307,14 @@ namespace CustomToolStripRendererControls
                         e.Graphics.FillRectangle(lbSh, rectSh);
                     }
 
+                    Pen pen = new Pen(mBorderColor);
                     e.Graphics.FillRectangle(lb, rect);
-                    e.Graphics.DrawRectangle(new Pen(mBorderColor), rect);
+                    e.Graphics.DrawRectangle(pen, rect);
 
 
                     lb.Dispose();
                     lbSh.Dispose();
+                    pen.Dispose();
                 }
             }
             else if (right)
@@ -326,11 +332,13 @@ namespace CustomToolStripRendererControls
                         e.Graphics.FillRectangle(lbSh, rectSh);
                     }
 
+                    Pen pen = new Pen(mBorderColor);
                     e.Graphics.FillRectangle(lb, rect);
-                    e.Graphics.DrawRectangle(new Pen(mBorderColor), rect);
+                    e.Graphics.DrawRectangle(pen, rect);
 
                     lb.Dispose();
                     lbSh.Dispose();
+                    pen.Dispose();
                 }
             }
             else if (left)
@@ -348,37 +356,43 @@ namespace CustomToolStripRendererControls
                         e.Graphics.FillRectangle(lbSh, rectSh);
                     }
 
+                    Pen pen = new Pen(mBorderColor);
                     e.Graphics.FillRectangle(lb, rect);
-                    e.Graphics.DrawRectangle(new Pen(mBorderColor), rect);
+                    e.Graphics.DrawRectangle(pen, rect);
 
                     lb.Dispose();
                     lbSh.Dispose();
+                    pen.Dispose();
                 }
             }
         }
 
         public virtual void DrawMenuSeparator(ToolStripSeparatorRenderEventArgs e)
         {
+            Pen pen = new Pen(mddseparatorcolor);
             if (e.Vertical)
             {
-                e.Graphics.DrawLine(new Pen(mddseparatorcolor), e.Item.Width / 2, e.Item.Height / 4, e.Item.Width / 2, e.Item.Height / 2 + e.Item.Height / 4);
+                e.Graphics.DrawLine(pen, e.Item.Width / 2, e.Item.Height / 4, e.Item.Width / 2, e.Item.Height / 2 + e.Item.Height / 4);
             }
             else
             {
-                e.Graphics.DrawLine(new Pen(mddseparatorcolor), mddColumnWidth + 10, e.Item.Height / 2, e.Item.Width, e.Item.Height / 2);
+                e.Graphics.DrawLine(pen, mddColumnWidth + 10, e.Item.Height / 2, e.Item.Width, e.Item.Height / 2);
             }
+            pen.Dispose();
         }
 
         public virtual void DrawCheck(ToolStripItemImageRenderEventArgs e)
         {
             Rectangle rect = e.ImageRectangle;
             LinearGradientBrush lb = new LinearGradientBrush(rect, mddCheckBackColor1, mddCheckBackColor2, mddCheckBackAngle);
+            Pen pen = new Pen(mddCheckBackColor1);
             e.Graphics.FillRectangle(lb, rect);
-            e.Graphics.DrawRectangle(new Pen(mddCheckBackColor1), rect);
+            e.Graphics.DrawRectangle(pen, rect);
 
             ControlPaint.DrawCheckBox(e.Graphics, rect, ButtonState.Checked);
 
             lb.Dispose();
+            pen.Dispose();
         }
 
         public virtual void DrawButtonBackground(ToolStripItemRenderEventArgs e)
@@ -396,13 +410,13 @@ namespace CustomToolStripRendererControls
             }
             if (e.Item.Selected)
             {
-                e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.Black)), rect);
+                e.Graphics.DrawRectangle(Pens.Black, rect);
                 if (e.Item.GetType().ToString() == "System.Windows.Forms.ToolStripSplitButton")
                 {
                     ToolStripSplitButton sb = (ToolStripSplitButton)e.Item;
 
                     rect = new Rectangle(e.Item.Width + 2 - sb.DropDownButtonWidth, 0, sb.DropDownButtonWidth - 3, e.Item.Height - 1);
-                    e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.Black)), rect);
+                    e.Graphics.DrawRectangle(Pens.Black, rect);
                 }
             }
         }

@@ -83,7 +83,8 @@ namespace CustomToolStripRendererControls
             if (this.backimage.Height < e.AffectedBounds.Height | this.backimage.Width < e.AffectedBounds.Width)
             {
                 // Resize Image
-                image = new Bitmap(image, new Size(image.Width * 2, image.Height * 2));
+                image.Dispose();
+                image = new Bitmap(this.backimage, new Size(this.backimage.Width * 2, this.backimage.Height * 2));
             }
             e.Graphics.DrawImage(image, 0, 0);
             if (e.ToolStrip.IsDropDown)
@@ -110,7 +111,8 @@ namespace CustomToolStripRendererControls
             if (this.backimage.Height < e.ToolStripPanel.Bounds.Height | this.backimage.Width < e.ToolStripPanel.Bounds.Width)
             {
                 // Resize Image
-                image = new Bitmap(image, new Size(image.Width * 2, image.Height * 2));
+                image.Dispose();
+                image = new Bitmap(this.backimage, new Size(this.backimage.Width * 2, this.backimage.Height * 2));
             }
             e.Graphics.DrawImage(image, 0, 0);
             image.Dispose();

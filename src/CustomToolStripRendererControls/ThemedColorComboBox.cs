@@ -173,13 +173,17 @@ namespace CustomToolStripRendererControls
                 rect.Height = rect.Height - 4;
 
                 SolidBrush brush = new SolidBrush(color);
+                Pen pen = new Pen(ControlPaint.Dark(color));
 
                 e.Graphics.FillRectangle(brush, rect);
-                e.Graphics.DrawRectangle(new Pen(new SolidBrush(ControlPaint.Dark(color))), rect);
+                e.Graphics.DrawRectangle(pen, rect);
 
                 Font font = new Font("Times New Roman", 12.0f, FontStyle.Regular, GraphicsUnit.Pixel);
 
-                e.Graphics.DrawString(color.ToString(), font, new SolidBrush(Color.Black), e.Bounds.X + 30, e.Bounds.Y + 1);
+                e.Graphics.DrawString(color.ToString(), font, Brushes.Black, e.Bounds.X + 30, e.Bounds.Y + 1);
+                brush.Dispose();
+                pen.Dispose();
+                font.Dispose();
             }
         }
     }

@@ -36,12 +36,14 @@ namespace CustomToolStripRendererControls
                 if (currentItem.IsStyleAvailable(FontStyle.Italic))
                 {
                     f = new Font(currentItem, 12f, FontStyle.Italic, GraphicsUnit.Pixel);
-                    e.Graphics.DrawString(currentItem.GetName(0), f, new SolidBrush(Color.Black), e.Bounds);
+                    e.Graphics.DrawString(currentItem.GetName(0), f, Brushes.Black, e.Bounds);
+                    f.Dispose();
                 }
                 else
                 {
                     Font newFontStyle = new Font("Times New Roman", 12f, FontStyle.Italic, GraphicsUnit.Pixel);
-                    e.Graphics.DrawString(currentItem.GetName(0), newFontStyle, new SolidBrush(Color.Black), e.Bounds);
+                    e.Graphics.DrawString(currentItem.GetName(0), newFontStyle, Brushes.Black, e.Bounds);
+                    newFontStyle.Dispose();
                 }
             }
         }
